@@ -49,7 +49,7 @@ namespace FluoMiniSuit
             }
             else if (settingsSensor.isCFType())
             {
-                if (settingsSensor.isPAMType())
+                if (settingsSensor.isPAMType() || settingsSensor.isPARType())
                 {
                     panelPAM.Visible = true;
                     nrDIM.Value = (int)settingsSensor.getSettings()[1];
@@ -247,7 +247,7 @@ namespace FluoMiniSuit
 
                 if (settingsSensor.isCFType())
                 {
-                    if (settingsSensor.isPAMType())
+                    if (settingsSensor.isPAMType() || settingsSensor.isPARType())
                     {
                         settingsSensor.writeEeprom("U", Convert.ToDouble(nrDIM.Value));
                         settingsSensor.getSettings()[1] = Convert.ToDouble(nrDIM.Value);
@@ -292,9 +292,9 @@ namespace FluoMiniSuit
                 }
             
 
-        // Runs for every sensor except PAM and the temperature sensor, whose single slope and
+        // Runs for every sensor except PAM, PAR and the temperature sensor, whose single slope and
         // offset were already written with "A", "G" and "F" above.
-        if (!settingsSensor.isPAMType())
+        if (!settingsSensor.isPAMType() && !settingsSensor.isPARType())
             {
                 // Slope and offset sit at settings 0 and 1, but at 1 and 2 for pH, matching the
                 // indices read on load.

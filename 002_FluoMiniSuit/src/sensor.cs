@@ -442,7 +442,7 @@ namespace FluoMiniSuit
                     value.Add(getSettingsValue(Convert.ToString(STX)));
                     settings = value;
                 }
-                else if (isCFType())
+                else if (isCFType() && !isPARType())
                 {
                     if (isPAM)
                     {
