@@ -86,10 +86,7 @@ namespace Calculation
             // Convert.ToInt32 rounds to the nearest integer with ties to even, so settings[2] +
             // settings[3] = 2.5 gives 2.
             int cl1 = Convert.ToInt32(settings[3] + settings[2]);
-            // Convert.ToInt32(corrd1) rounds the factor to a whole number, so near room
-            // temperature it is 1 and cl1 is subtracted unscaled. Hex values above int range make
-            // ToInt32 throw OverflowException.
-            int corrata = Convert.ToInt32(d2) - Convert.ToInt32(d1) - (cl1 * Convert.ToInt32(corrd1));
+            double corrata = d2 - d1 - (cl1 * corrd1);
 
 
             // When settings[4] is neither 1 nor 2, sDac stays 0 and the result is settings[1] *
@@ -143,7 +140,7 @@ namespace Calculation
             double sDac = 0;
             double corrd1 = -0.00008222 * temp1 * temp1 - 0.00266433 * temp1 + 1.073372;
             int cl1 = Convert.ToInt32(settings[3] + settings[2]);
-            int corrata = Convert.ToInt32(d2) - Convert.ToInt32(d1) - (cl1 * Convert.ToInt32(corrd1));
+            double corrata = d2 - d1 - (cl1 * corrd1);
 
 
             if (settings[4] == 1)
@@ -347,11 +344,12 @@ namespace Calculation
             }
 
 
-            // Dots become commas before parsing, so field 14 parses correctly only under a culture
-            // whose decimal separator is ','.
+            // Dots become commas before parsing, and the comma is read as the decimal separator
+            // under any culture.
             k3[14] = k3[14].Replace('.', ',');
             // Trimming '-' drops the sign, so a negative temperature parses as positive.
-            double h3 = Convert.ToDouble(k3[14].Trim(new char[] { '+', 'c', '-'}));
+            double h3 = Convert.ToDouble(k3[14].Trim(new char[] { '+', 'c', '-'}),
+                new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = "." });
             double PyroPOffset = d2 - d1;
             double PyroNOffset = d4 - d3;
             double tempdif = h3 - 20;

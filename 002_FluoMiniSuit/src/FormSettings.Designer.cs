@@ -286,15 +286,18 @@ namespace FluoMiniSuit
             {
                 if (txtSensorName.Text.Trim() != settingsSensor.getName())
                 {
-                    settingsSensor.mainPanel.setLabelNameText(settingsSensor.getName());
-                    settingsSensor.setName(txtSensorName.Text.Trim());
                     try
                     {
                         settingsSensor.serialPort.WriteLine("W:32," + txtSensorName.Text.Trim());
                     }
                     catch (TimeoutException)
                     {
+                        this.Cursor = System.Windows.Forms.Cursors.Default;
+                        System.Windows.Forms.MessageBox.Show("Device not responding, please check device");
+                        return;
                     }
+                    settingsSensor.setName(txtSensorName.Text.Trim());
+                    settingsSensor.mainPanel.setLabelNameText(settingsSensor.getName());
                     try
                     {
                         settingsSensor.serialPort.ReadChar();
@@ -312,6 +315,7 @@ namespace FluoMiniSuit
                     }
                     catch (Exception)
                     {
+                        this.Cursor = System.Windows.Forms.Cursors.Default;
                         System.Windows.Forms.MessageBox.Show("Device not responding, please check device");
                         return;
                     }
@@ -321,6 +325,7 @@ namespace FluoMiniSuit
                     }
                     catch (Exception)
                     {
+                        this.Cursor = System.Windows.Forms.Cursors.Default;
                         System.Windows.Forms.MessageBox.Show("Device not responding, please check device");
                         return;
                     }
@@ -337,6 +342,7 @@ namespace FluoMiniSuit
                         }
                         catch (Exception)
                         {
+                            this.Cursor = System.Windows.Forms.Cursors.Default;
                             System.Windows.Forms.MessageBox.Show("Error saving dim");
                             return;
                         }
@@ -347,6 +353,7 @@ namespace FluoMiniSuit
                         }
                         catch (Exception)
                         {
+                            this.Cursor = System.Windows.Forms.Cursors.Default;
                             System.Windows.Forms.MessageBox.Show("Error saving pulses");
                             return;
                         }
@@ -357,6 +364,7 @@ namespace FluoMiniSuit
                         }
                         catch (Exception)
                         {
+                            this.Cursor = System.Windows.Forms.Cursors.Default;
                             System.Windows.Forms.MessageBox.Show("Error saving samples");
                             return;
                         }

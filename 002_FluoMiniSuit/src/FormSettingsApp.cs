@@ -171,6 +171,9 @@ namespace FluoMiniSuit
                 }
                 catch (Exception)
                 {
+                    Cursor = Cursors.Default;
+                    MessageBox.Show("Device not responding, please check device");
+                    return;
                 }
 
 

@@ -518,13 +518,12 @@ namespace FluoMiniSuit
                     {
                         gamma2 *= -1;
                     }
-                    // Temp layout: 0 gamma1/100, 1 gamma2/10, then 1 only when the unit was null,
-                    // then the STX value. With the unit slot present, index 3 is the value
-                    // calcTemp compares with 68.
+                    // Temp layout: 0 gamma1/100, 1 gamma2/10, 2 the unit slot 1, then the STX
+                    // value, so index 3 is the value calcTemp compares with 68.
                     List<double> value = new List<double> { gamma1 / 100, gamma2 / 10  };
+                    value.Add(1);
                     if (unit == null)
                     {
-                        value.Add(1);
                         unit = "°C";
                     }
                     value.Add(getSettingsValue(Convert.ToString(STX)));
