@@ -1,13 +1,13 @@
 # Builds the program and its tests with the .NET SDK and runs them under Mono, with the sensor
 # stand-in and the serial shim of stubs/.
-OUT = 002_FluoMiniSuit/bin/Debug/net48
+OUT = FluoMiniSuit/bin/Debug/net48
 SHIM = $(CURDIR)/stubs/libmodemlines.so
 MONOENV = LD_PRELOAD=$(SHIM) MONO_IOMAP=all
 
 .PHONY: build test run
 
 build: $(SHIM)
-	dotnet build 002_FluoMiniSuit
+	dotnet build FluoMiniSuit
 
 $(SHIM): stubs/modemlines.c
 	gcc -shared -fPIC -o $@ $< -ldl
