@@ -28,7 +28,7 @@ namespace FluoMiniSuit
             this.lblSlopeTemp = new System.Windows.Forms.Label();
             this.nrSlopeTemp = new System.Windows.Forms.NumericUpDown();
             this.cbUnit = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblUnit = new System.Windows.Forms.Label();
             this.lblSens = new System.Windows.Forms.Label();
             this.cbSens = new System.Windows.Forms.ComboBox();
             this.btnSave = new System.Windows.Forms.Button();
@@ -169,14 +169,14 @@ namespace FluoMiniSuit
             this.cbUnit.TabIndex = 7;
             this.cbUnit.TabStop = false;
             // 
-            // label2
+            // lblUnit
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(13, 144);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(62, 13);
-            this.label2.TabIndex = 2;
-            this.label2.Text = "Sensor Unit";
+            this.lblUnit.AutoSize = true;
+            this.lblUnit.Location = new System.Drawing.Point(13, 144);
+            this.lblUnit.Name = "lblUnit";
+            this.lblUnit.Size = new System.Drawing.Size(62, 13);
+            this.lblUnit.TabIndex = 2;
+            this.lblUnit.Text = "Sensor Unit";
             // 
             // lblSens
             // 
@@ -340,7 +340,7 @@ namespace FluoMiniSuit
             this.Controls.Add(this.lblSens);
             this.Controls.Add(this.lblPresComp);
             this.Controls.Add(this.nrOffsetTemp);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblUnit);
             this.Controls.Add(this.lblOffsetTemp);
             this.Controls.Add(this.nrOffset1);
             this.Controls.Add(this.lblOffset1);
@@ -381,7 +381,7 @@ namespace FluoMiniSuit
         private System.Windows.Forms.Label lblSlopeTemp;
         private System.Windows.Forms.NumericUpDown nrSlopeTemp;
         private System.Windows.Forms.ComboBox cbUnit;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblUnit;
         private System.Windows.Forms.Label lblSens;
         private System.Windows.Forms.ComboBox cbSens;
         private System.Windows.Forms.Label lblPresComp;

@@ -107,7 +107,7 @@ namespace FluoMiniSuit
                 cbSens.Visible = false;
                 lblPresComp.Visible = false;
                 cbPresComp.Visible = false;
-                label2.Visible = false;
+                lblUnit.Visible = false;
                 cbUnit.Visible = false;
             }
             else if (settingsSensor.isTempType())
@@ -122,7 +122,7 @@ namespace FluoMiniSuit
                 nrSlope1.Value = (decimal)settingsSensor.getSettings()[0] * 100;
                 lblSens.Visible = false;
                 cbSens.Visible = false;
-                label2.Visible = false;
+                lblUnit.Visible = false;
                 cbUnit.Visible = false;
                 lblPresComp.Visible = false;
                 cbPresComp.Visible = false;

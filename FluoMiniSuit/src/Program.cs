@@ -23,7 +23,7 @@ namespace FluoMiniSuit
             Application.SetCompatibleTextRenderingDefault(false);
 
             // Add the event handler for handling UI thread exceptions to the event.
-            Application.ThreadException += new ThreadExceptionEventHandler(Form1_UIThreadException);
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
 
             // Set the unhandled exception mode to force all Windows Forms errors to go through our handler.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
@@ -44,7 +44,7 @@ namespace FluoMiniSuit
         /// Handles exceptions on the UI thread. Only Abort exits; Retry and Ignore return to the
         /// message loop and the app keeps running.
         /// </summary>
-        private static void Form1_UIThreadException(object sender, ThreadExceptionEventArgs t)
+        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs t)
         {
             DialogResult result = DialogResult.Cancel;
             // gets path to save the errorfile in
@@ -95,7 +95,7 @@ namespace FluoMiniSuit
         /// </summary>
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            Exception ck = (Exception)e.ExceptionObject;
+            Exception exception = (Exception)e.ExceptionObject;
             // gets path to save the errorfile in
             Ini ini = new Ini(Environment.CurrentDirectory + "\\settings.ini");
             string path = "";
@@ -111,10 +111,10 @@ namespace FluoMiniSuit
             try
             {
                 // writes the exveption to a file
-                File.WriteAllText(path + "\\ErrorFile.txt", ck.Message + "\n\n"
-                    +  ck.StackTrace);
+                File.WriteAllText(path + "\\ErrorFile.txt", exception.Message + "\n\n"
+                    +  exception.StackTrace);
                 // shows the error in a messagebox
-                result = ShowThreadExceptionDialog("Application Error", ck, true);
+                result = ShowThreadExceptionDialog("Application Error", exception, true);
                 // With the flag set to true the dialog only offers OK, so the Abort check below
                 // matters only on the fallback path.
                 Application.Exit();
@@ -139,7 +139,7 @@ namespace FluoMiniSuit
 
         // Displays the exception dialog box.
         private static System.Windows.Forms.DialogResult ShowThreadExceptionDialog(
-            string title, Exception e, bool UI)
+            string title, Exception e, bool okOnly)
         {
             // gets path to save the errorfile in
             Ini ini = new Ini(Environment.CurrentDirectory + "\\settings.ini");
@@ -159,7 +159,7 @@ namespace FluoMiniSuit
                 path + "\nPlease contact the adminstrator with these details if the problem persists.";
             // true gives an OK-only box; false gives Abort/Retry/Ignore, whose result the
             // UI-thread handler checks for Abort.
-            if (UI)
+            if (okOnly)
             {
                 return MessageBox.Show(errorMsg, title, MessageBoxButtons.OK,
                 MessageBoxIcon.Stop);

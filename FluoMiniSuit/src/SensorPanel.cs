@@ -99,7 +99,7 @@ namespace FluoMiniSuit
                     Visible = true,
                     Name = sensor.getPort()
                 };
-                btnCurve.Click += button1_Click;
+                btnCurve.Click += btnCurve_Click;
                 btnCurve.FlatAppearance.BorderSize = 0;
                 Label line = new Label()
                 {
@@ -132,7 +132,7 @@ namespace FluoMiniSuit
                     Visible = true,
                     Name = sensor.getPort()
                 };
-                btnCurve.Click += button1_Click;
+                btnCurve.Click += btnCurve_Click;
                 btnCurve.FlatAppearance.BorderSize = 0;
                 Label line = new Label()
                 {
@@ -159,7 +159,7 @@ namespace FluoMiniSuit
         /// The curve form gets its own thread and message loop. A new thread is foreground by
         /// default, so it keeps the process alive until that form closes.
         /// </summary>
-        public void button1_Click(object sender, EventArgs e)
+        public void btnCurve_Click(object sender, EventArgs e)
         {
             Thread newThread = new Thread(startCurve);
             newThread.Start();

@@ -62,8 +62,8 @@ namespace FluoMiniSuit
         /// <param name="pt">Port of sensor</param>
         /// <param name="nr">TypeNR of sensor</param>
         /// <param name="tp">Type of sensor</param>
-        /// <param name="ut">Unit of the outputvariabele</param>
-        public Sensor(string pt, string nr, string tp, string ut)
+        /// <param name="deviceName">Name stored in the sensor, or empty</param>
+        public Sensor(string pt, string nr, string tp, string deviceName)
         {          
             port = pt;
             string nm = "";
@@ -128,11 +128,11 @@ namespace FluoMiniSuit
 
             name = nm;
             typename = nm;
-            // A non-empty ut replaces the display name entirely. Otherwise the name becomes type
-            // plus port, e.g. "O2T App (COM3)".
-            if (ut != "")
+            // A non-empty deviceName replaces the display name entirely. Otherwise the name becomes
+            // type plus port, e.g. "O2T App (COM3)".
+            if (deviceName != "")
             {
-                name = ut;
+                name = deviceName;
             }
             else
             {
@@ -301,35 +301,35 @@ namespace FluoMiniSuit
             string[] splitCode = output.Split(',');
             double Fo;
             double Fm;
-            int isPAR = 0;
+            int foIndex = 0;
             // The PAR reply has one extra leading field, so Fo is taken from index 1 instead of 0.
             if (isPARType())
             {
-                isPAR = 1;
+                foIndex = 1;
             }
-            int isExtra = 1;
+            int fmFromEnd = 1;
             // If the last field contains '.', Fm is the second-to-last field; otherwise it is the
             // last.
             if (Enumerable.Last(splitCode).Contains('.'))
             {
-                isExtra = 2;
+                fmFromEnd = 2;
             }
             // When settings[0] is 68 the fields are decimal; otherwise they are parsed as hex.
             if (settings[0] == 68.0)
             {
-                Fo = Convert.ToDouble(splitCode[isPAR]);
-                Fm = Convert.ToDouble(splitCode[splitCode.Length - isExtra]);
+                Fo = Convert.ToDouble(splitCode[foIndex]);
+                Fm = Convert.ToDouble(splitCode[splitCode.Length - fmFromEnd]);
             }
             else
             {
-                Fo = Int64.Parse(splitCode[isPAR], System.Globalization.NumberStyles.HexNumber);
-                Fm = Int64.Parse(splitCode[splitCode.Length - isExtra], System.Globalization.NumberStyles.HexNumber);
+                Fo = Int64.Parse(splitCode[foIndex], System.Globalization.NumberStyles.HexNumber);
+                Fm = Int64.Parse(splitCode[splitCode.Length - fmFromEnd], System.Globalization.NumberStyles.HexNumber);
             }
             // Example: Fo 400 and Fm 1000 give 60. An Fm of 0 produces Infinity or NaN, not an
             // exception.
             double PAM = 100*(Fm - Fo) / Fm;
 
-            return Tuple.Create(Fo, Fm, PAM, splitCode.Length - isExtra, splitCode);           
+            return Tuple.Create(Fo, Fm, PAM, splitCode.Length - fmFromEnd, splitCode);           
         }
         /// <summary>
         /// calculates the output for temp

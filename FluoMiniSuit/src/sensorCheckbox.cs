@@ -112,10 +112,7 @@ namespace FluoMiniSuit
             return sensor;
         }
 
-        /// <summary>
-        /// Also true for the PAR µmol box, not only for temperature.
-        /// </summary>
-        public bool hasTempBox()
+        public bool hasSecondaryBox()
         {
             return hasSecondary;
         }

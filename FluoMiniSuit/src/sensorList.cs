@@ -90,7 +90,7 @@ namespace FluoMiniSuit
         {
             foreach (Sensor sen in allSensors)
             {
-                // Names can repeat, since ut may set any name; the earliest added sensor wins.
+                // Names can repeat, since a sensor may hold any name; the earliest added one wins.
                 if (sen.getName() == nm)
                 {
                     return sen;
