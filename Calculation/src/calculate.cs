@@ -202,10 +202,6 @@ namespace Calculation
 
             
 
-            double waarde = temp1;
-
-
-
             double aPO2 = 0;
             double parabol = 0;
             double Temp = 0;
@@ -228,7 +224,7 @@ namespace Calculation
             else
             {
                 bfactortempcompensatie = settings[4] * (CorrAFacLin * temp1 + CorrAFacint);
-                FAfactoruit = settings[5] * (CorrBFacKwad * (waarde * waarde) + CorrBFacLin * waarde + CorrBFacint);
+                FAfactoruit = settings[5] * (CorrBFacKwad * (temp1 * temp1) + CorrBFacLin * temp1 + CorrBFacint);
             }
 
             // The offset depends on the raw difference itself. d2 - d1 = 0 gives 6.077513, and
@@ -249,7 +245,7 @@ namespace Calculation
             double r21 = (d2 - d1 - PDb) / (d3 - d1);
             aPO2 = r21;
 
-            double CF25 = 1 * settings[6];
+            double CF25 = settings[6];
             // The polynomial correction applies only for r31 <= 1.11. It is scaled by
             // 1/settings[6], so settings[6] = 0 makes the divisor infinite and r21 unchanged.
             if (r31 <= 1.11)
@@ -293,17 +289,14 @@ namespace Calculation
             {
                 // Vapour pressure term. At Temp = 20, x ≈ 6.11 * e^1.2733 ≈ 21.8.
                 double x = 6.11 * Math.Exp((17.25 * Temp) / (237.34 + Temp));
-                double y = (100 * Oxy / (20.95 - ((x / 1000) * 20.95)));
-                Oxy = y;
-
+                Oxy = 100 * Oxy / (20.95 - ((x / 1000) * 20.95));
             }
             else if (settings[8] == 3)
             {
 
                 double x = 6.11 * Math.Exp((17.25 * Temp) / (237.34 + Temp));
                 double y = (100 * Oxy / (20.95 - ((x / 1000) * 20.95)));
-                double z = ((0.00000079 * Math.Pow(Temp, 4) - 0.00012632 * Math.Pow(Temp, 3) + 0.00893042 * Math.Pow(Temp, 2) - 0.41082323 * Temp + 14.6193)) * y / 100;
-                Oxy = z;
+                Oxy = (0.00000079 * Math.Pow(Temp, 4) - 0.00012632 * Math.Pow(Temp, 3) + 0.00893042 * Math.Pow(Temp, 2) - 0.41082323 * Temp + 14.6193) * y / 100;
             }
 
 

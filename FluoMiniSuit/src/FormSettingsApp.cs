@@ -148,7 +148,7 @@ namespace FluoMiniSuit
                         if (i < txtChars.Length)
                            nameToSave[i] = txtChars[i]; // Grava o texto do campo nos respetivos caracteres
                         else
-                           nameToSave[i] = Convert.ToChar(' '); // Preenche os caracteres restantes com espaços   
+                           nameToSave[i] = ' '; // Preenche os caracteres restantes com espaços   
                      }
                         // Each name character goes to its own device address, starting at 32 and
                         // counting up, so the 15 characters fill addresses 32 to 46.
@@ -156,10 +156,9 @@ namespace FluoMiniSuit
                       
                         foreach(char c in nameToSave)
                         {
-                            char cEnvio = Convert.ToChar(cIndex);
                             // One frame per character: 0x02 first, the address in the third byte,
                             // the character in the fifth, 0x03 last.
-                            byte[] charToSend = {0x02, 0x57, (byte)cEnvio, 0x01, (byte)c, 0xFF, 0x03 };
+                            byte[] charToSend = {0x02, 0x57, (byte)cIndex, 0x01, (byte)c, 0xFF, 0x03 };
                             // Waits 100 ms before every frame, so a rename takes at least 1.5 s.
                             Thread.Sleep(100);
                             settingsSensor.serialPort.Write(charToSend, 0, charToSend.Length);
@@ -183,7 +182,7 @@ namespace FluoMiniSuit
                     // One reply character is awaited after all frames. The cached name changes
                     // only if it arrives, so after a timeout the name still differs and the next
                     // Save sends it again.
-                    int asc = settingsSensor.serialPort.ReadChar();
+                    settingsSensor.serialPort.ReadChar();
                     settingsSensor.setName(txtSensorName.Text.Trim());
                 }
                 catch (TimeoutException)
@@ -258,8 +257,8 @@ namespace FluoMiniSuit
                         settingsSensor.writeEeprom("`", Convert.ToDouble(nrPulses.Value));
                         settingsSensor.getSettings()[2] = Convert.ToDouble(nrPulses.Value);
 
-                        settingsSensor.writeEeprom("a", Convert.ToDouble(cbMeasureSamples.SelectedIndex));
-                        settingsSensor.getSettings()[3] = Convert.ToDouble(cbMeasureSamples.SelectedIndex);
+                        settingsSensor.writeEeprom("a", cbMeasureSamples.SelectedIndex);
+                        settingsSensor.getSettings()[3] = cbMeasureSamples.SelectedIndex;
                     }
                     else
                     {
@@ -344,8 +343,6 @@ namespace FluoMiniSuit
         private void FormSettingsApp_KeyDown(object sender, KeyEventArgs e)
         {
             e.Handled = true;
-            Keys modifier = e.Modifiers;
-            Keys key = (e.KeyData ^ modifier);
             KeysConverter kc = new KeysConverter();
 
             string result = kc.ConvertToString(e.KeyData);

@@ -310,7 +310,7 @@ namespace FluoMiniSuit
             int fmFromEnd = 1;
             // If the last field contains '.', Fm is the second-to-last field; otherwise it is the
             // last.
-            if (Enumerable.Last(splitCode).Contains('.'))
+            if (splitCode.Last().Contains('.'))
             {
                 fmFromEnd = 2;
             }
@@ -586,7 +586,7 @@ namespace FluoMiniSuit
                 // device, e.g. 300 sends 44.
                 char c2 = Convert.ToChar((int)Math.Abs(value));
 
-                byte[] b = { (byte)STX, 0x57, (byte)(c1), (byte)range, (byte)(c2), 0xFF, (byte)ETX };
+                byte[] b = { (byte)STX, 0x57, (byte)c1, (byte)range, (byte)c2, 0xFF, (byte)ETX };
                 System.Threading.Thread.Sleep(1000);
                 serialPort.Write(b, 0, b.Length);
             }
@@ -598,7 +598,7 @@ namespace FluoMiniSuit
             try
             {
                 // The single reply char is read and discarded.
-                int ret = serialPort.ReadChar();
+                serialPort.ReadChar();
             }
             catch (TimeoutException)
             {
